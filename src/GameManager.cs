@@ -20,6 +20,7 @@ public class GameManager : MonoBehaviour
     void Start()
     {
         character = Character.Instance;
+        buttonText = soundButton.GetComponentInChildren<TextMeshProUGUI>();
 
         if (character == null)
         {
@@ -122,8 +123,6 @@ public class GameManager : MonoBehaviour
 
         if (buttonText != null)
         {
-            // buttonText is never assigned here, so this line only runs if it gets set somewhere
-            // else.
             buttonText.text = isMuted ? "Mute" : "Sonido";
         }
     }
@@ -139,6 +138,8 @@ public class GameManager : MonoBehaviour
 
       public void NewRun()
     {
-        SceneManager.LoadScene("Game");
+        // The end of a game froze time, and only the character selection activates a hero.
+        Time.timeScale = 1f;
+        SceneManager.LoadScene("CharacterSelection");
     }
 }

@@ -138,7 +138,12 @@ public class Projectile : MonoBehaviour
             {
                 enemy.TakeDamage(damage, isCritic);
             }
-            // The shot is destroyed on any Enemy-tagged hit, even without an Enemy component.
+            Boss boss = other.GetComponent<Boss>();
+            if (boss != null)
+            {
+                boss.TakeDamage(damage);
+            }
+            // The shot is destroyed on any Enemy-tagged hit, even without an Enemy or Boss component.
             Destroy(gameObject);
         }
     }

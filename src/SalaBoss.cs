@@ -33,6 +33,12 @@ public class SalaBoss : Sala
     {
         if (collision.CompareTag("Player"))
         {
+            // The boss is spawned inactive by the room's RoomManager, so inactive children count.
+            Boss boss = GetComponentInChildren<Boss>(true);
+            if (boss != null)
+            {
+                boss.SetPlayerInRoom(true);
+            }
             if (audioSource != null && bossMusic != null)
             {
                 audioSource.clip = bossMusic;

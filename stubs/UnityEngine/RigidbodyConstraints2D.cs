@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's RigidbodyConstraints2D.
+namespace UnityEngine
+{
+    public enum RigidbodyConstraints2D
+    {
+        None = 0,
+        FreezeRotation = 4,
+        FreezeAll = 7,
+    }
+}

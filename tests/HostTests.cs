@@ -1,0 +1,55 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class HostTests
+{
+    [Fact]
+    public void MenuFadesToSelectionAndSalirQuits()
+    {
+        var play = new Play();
+        Assert.Contains("scene: Menu", play.Run("status"));
+        play.Run("click Jugar", "frames 48");
+        Assert.Contains("scene: Menu", play.Run("status"));
+        play.Run("frames 2");
+        Assert.Contains("scene: CharacterSelection", play.Run("status"));
+
+        play = new Play();
+        play.Run("click Salir");
+        Assert.True(play.Host.HasQuit);
+    }
+
+    [Fact]
+    public void EachHeroIsActiveAloneAndPlayable()
+    {
+        foreach (string name in new[] { "Archer", "Dragon", "Wizard" })
+        {
+            var play = new Play(name);
+            GameObject[] heroes = GameObject.FindGameObjectsWithTag("Player");
+            Assert.Equal(new[] { name }, heroes.Select(h => h.name));
+            Assert.Equal(heroes[0], Play.Hero.gameObject);
+            play.Run("hold D 10");
+            Assert.True(Play.Hero.transform.position.x > 0.5f);
+        }
+    }
+
+    [Fact]
+    public void DungeonIsAChainOfEightRoomsWithMatchingDoors()
+    {
+        for (int seed = 1; seed <= 10; seed++)
+        {
+            new Play("Archer", seed);
+            Sala[] rooms = Play.Rooms;
+            Assert.Equal(new[] { "Sala", "SalaBase", "SalaBase", "SalaItem", "SalaBase", "SalaBase", "SalaFuente", "SalaBoss" },
+                rooms.Select(r => r.GetType().Name));
+            Assert.Equal(8, rooms.Select(r => r.transform.position).Distinct().Count());
+            for (int i = 1; i < rooms.Length; i++)
+            {
+                Vector3 back = (rooms[i - 1].transform.position - rooms[i].transform.position) / 20f;
+                Assert.Equal(1f, back.magnitude, 3);
+                Direction[] doors = rooms[i].GetComponentsInChildren<Door>().Select(d => d.teletransportDirection).ToArray();
+                Assert.Contains(back.y > 0.5f ? Direction.Arriba : back.y < -0.5f ? Direction.Abajo : back.x < 0 ? Direction.Izquierda : Direction.Derecha, doors);
+            }
+        }
+    }
+}
