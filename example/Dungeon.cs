@@ -61,7 +61,7 @@ public static class Dungeon
         };
     }
 
-    /// <summary>A room: a trigger over its area, a Door trigger on each door side, what its kind holds.</summary>
+    /// <summary>A room: a trigger over its area, solid walls, a Door trigger on each door side, what its kind holds.</summary>
     private static GameObject Room<T>(GameObject prefabs, string name, List<GameObject> enemies, params Direction[] doors) where T : Sala
     {
         GameObject room = Build.Child(prefabs, name + "_" + string.Join("_", doors));
@@ -71,6 +71,11 @@ public static class Dungeon
         if (sala is SalaBase twoDoors)
         {
             twoDoors.puerta2 = doors[1];
+        }
+        foreach (Direction wall in new[] { Direction.Arriba, Direction.Abajo, Direction.Izquierda, Direction.Derecha })
+        {
+            Vector2 side = Side(wall);
+            Build.Box(Build.Child(room, "Wall" + wall, side.x * 9.75f, side.y * 6.75f), side.x == 0 ? 20f : 0.5f, side.x == 0 ? 0.5f : 14f, false);
         }
         foreach (Direction door in doors)
         {

@@ -24,6 +24,8 @@ public class Host
         Engine.scenes["Game"] = Scenes.Game;
         Application.quitting += () => HasQuit = true;
         SceneManager.LoadScene("Menu");
+        // The first frame loads the scene, the second starts it.
+        Engine.Step();
         Engine.Step();
     }
 

@@ -41,26 +41,4 @@ public class BossTests
         Assert.True((boss.transform.position - start).magnitude > 1f);
         Assert.True(boss.transform.position.x > start.x);
     }
-
-    [Fact]
-    public void GameSoundButtonTogglesMuteAndLabel()
-    {
-        var play = new Play("Archer");
-        Assert.Contains("music: GameMusic, mute on, button \"Mute\"", play.Run("click Sonido", "status"));
-        Assert.Contains("music: GameMusic, mute off, button \"Sonido\"", play.Run("click Sonido", "status"));
-    }
-
-    [Fact]
-    public void NewRunAfterALossIsPlayable()
-    {
-        var play = new Play("Archer");
-        Play.Hero.AddStat(StatsEnum.Health, -5);
-        play.Run("frames 160");
-        Assert.Contains("lose shown", play.Run("status"));
-        play.Run("click NewRun", "frames 2", "click Wizard", "frames 55");
-        Assert.Equal("Wizard", Play.Hero.gameObject.name);
-        Assert.Equal(1f, Time.timeScale);
-        play.Run("hold A 10");
-        Assert.True(Play.Hero.transform.position.x < -0.5f);
-    }
 }

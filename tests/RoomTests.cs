@@ -1,0 +1,60 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RoomTests
+{
+    [Fact]
+    public void ItemFloatsOnThePedestalOfItsTier()
+    {
+        var play = new Play("Archer");
+        SalaItem room = Play.Room<SalaItem>();
+        TriggerEvent item = Object.FindObjectsOfType<TriggerEvent>().Single();
+        GameObject pedestal = Object.FindObjectsOfType<SpriteRenderer>().Single(r => r.gameObject.name.StartsWith("Pedestal")).gameObject;
+        Assert.Equal("Pedestal_" + ((Item)item.reward).tier + "(Clone)", pedestal.name);
+        Assert.Equal(room.transform.position + new Vector3(0f, -0.7f, 0f), pedestal.transform.position);
+        var heights = Enumerable.Range(0, 40).Select(_ => play.Run("frames 1") + item.transform.position.y).Select(float.Parse).ToList();
+        Assert.InRange(heights.Max() - heights.Min(), 0.1f, 0.2f);
+        Assert.InRange(heights.Max(), room.transform.position.y, room.transform.position.y + 0.1f);
+    }
+
+    [Fact]
+    public void EnemiesAppearOnEntryAndTheRoomStaysClosedUntilTheLastDies()
+    {
+        var play = new Play("Archer");
+        var (_, room) = Play.Enemy<Enemy>();
+        Assert.Contains("open, enemies 2", play.Run("status"));
+        Assert.All(room.instances, e => Assert.False(e.activeSelf));
+        Play.Place(room, 0f, 3f);
+        play.Run("frames 40");
+        Assert.All(room.instances, e => Assert.True(e.activeSelf));
+        Assert.True(room.transform.Find("WallsClose").gameObject.activeSelf);
+
+        Direction exit = room.GetComponent<SalaBase>().puerta2;
+        Vector2 side = exit == Direction.Arriba ? Vector2.up : exit == Direction.Abajo ? Vector2.down : exit == Direction.Izquierda ? Vector2.left : Vector2.right;
+        Play.Place(room, side.x * 5f, side.y * 2f);
+        Vector3 camera = Camera.main.transform.position;
+        play.Run("hold " + new[] { "W", "S", "A", "D" }[(int)exit] + " 100");
+        Assert.Equal(camera, Camera.main.transform.position);
+
+        room.instances[0].GetComponent<Enemy>().TakeDamage(100, false);
+        play.Run("frames 30");
+        Assert.Single(room.instances);
+        Assert.True(room.transform.Find("WallsClose").gameObject.activeSelf);
+        room.instances[0].GetComponent<Enemy>().TakeDamage(100, false);
+        play.Run("frames 30");
+        Assert.Empty(room.instances);
+        Assert.False(room.transform.Find("WallsClose").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void DoorMovesHeroAndCameraAndTheCanvasFollows()
+    {
+        var play = new Play("Archer");
+        play.Run("hold S 60");
+        string status = play.Run("status");
+        Assert.Contains("hero in room: 1", status);
+        Assert.Contains("camera: (0.00, -20.00, -10.00), canvas: (0.00, -20.00, -15.00)", status);
+        Assert.InRange(Play.Hero.transform.position.y, -19f, -17.5f);
+    }
+}
