@@ -6,9 +6,7 @@ public class EnemyTests
     /// <summary>How far the enemy comes toward the hero, who stands 4 units off, in that many frames.</summary>
     private static float Approach<T>(Play play, int frames) where T : Enemy
     {
-        var (enemy, room) = Play.Enemy<T>();
-        Play.Place(room, 0f, 3f);
-        play.Run("frames 30");
+        var (enemy, _) = play.Meet<T>();
         Play.Place(enemy, 4f, 0f);
         float before = (Play.Hero.transform.position - enemy.transform.position).magnitude;
         play.Run("frames " + frames);
@@ -27,9 +25,7 @@ public class EnemyTests
     public void TouchCostsHealthAtMostOnceASecond()
     {
         var play = new Play("Archer");
-        var (enemy, room) = Play.Enemy<MeleeEnemy>();
-        Play.Place(room, 0f, 3f);
-        play.Run("frames 30");
+        var (enemy, room) = play.Meet<MeleeEnemy>();
         room.instances.Find(e => e != enemy.gameObject)?.GetComponent<Enemy>().TakeDamage(100, false);
         play.Run("frames 30");
         Play.Place(enemy, 0f, 0.5f);

@@ -74,9 +74,7 @@ public class HeroTests
     public void HitsDealDamageAndCriticalsRoundUpWithTheirFloatingNumber()
     {
         var play = new Play("Archer");
-        var (enemy, room) = Play.Enemy<Enemy>();
-        Play.Place(room, 0f, 3f);
-        play.Run("frames 30");
+        var (enemy, _) = play.Meet<Enemy>();
         Play.Hero.SetStat(StatsEnum.CriticalChance, 0);
         ShootAt(play, enemy);
         Assert.Equal(10, enemy.health);
@@ -101,9 +99,7 @@ public class HeroTests
     {
         typeof(IncrementalProjectile).GetField("currentStacks", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         var play = new Play("Dragon");
-        var (enemy, room) = Play.Enemy<Enemy>();
-        Play.Place(room, 0f, 3f);
-        play.Run("frames 30");
+        var (enemy, _) = play.Meet<Enemy>();
         enemy.health = 1000;
         for (int hit = 1; hit <= 7; hit++)
         {

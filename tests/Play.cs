@@ -46,4 +46,13 @@ public class Play
         RoomManager room = Object.FindObjectsOfType<RoomManager>().First(r => r.instances.Any(i => i.GetComponent<T>() != null));
         return (room.instances.Select(i => i.GetComponent<T>()).First(e => e != null), room);
     }
+
+    /// <summary>Puts the hero into the room of the first enemy of that kind and waits until it is born.</summary>
+    public (T enemy, RoomManager room) Meet<T>() where T : Component
+    {
+        var found = Enemy<T>();
+        Place(found.room, 0f, 3f);
+        Run("frames 30");
+        return found;
+    }
 }

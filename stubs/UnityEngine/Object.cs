@@ -26,8 +26,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f)
         {
-            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go)
+            if (obj is GameObject go && go)
             {
                 Engine.destroyQueue.Add((go, Engine.time + t));
             }
@@ -35,8 +34,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            go.transform.root.gameObject.keepOnLoad = true;
+            ((GameObject)target).transform.root.gameObject.keepOnLoad = true;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component
