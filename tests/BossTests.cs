@@ -10,8 +10,11 @@ public class BossTests
     {
         var play = new Play("Archer");
         Play.Place(Play.Room<SalaBoss>(), 0f, 4f);
-        play.Run("frames 60");
+        play.Run("frames 2");
         Boss boss = Object.FindObjectsOfType<Boss>().Single();
+        boss.TakeDamage(10);
+        play.Run("frames 58");
+        Assert.Equal(50, boss.health);
         Image bar = GameObject.Find("BossBarFill").GetComponent<Image>();
         Assert.Equal(1f, bar.fillAmount);
         Assert.Contains("music: BossMusic", play.Run("status"));

@@ -45,11 +45,16 @@ public class HostTests
             Assert.Equal(8, rooms.Select(r => r.transform.position).Distinct().Count());
             for (int i = 1; i < rooms.Length; i++)
             {
-                Vector3 back = (rooms[i - 1].transform.position - rooms[i].transform.position) / 20f;
-                Assert.Equal(1f, back.magnitude, 3);
-                Direction[] doors = rooms[i].GetComponentsInChildren<Door>().Select(d => d.teletransportDirection).ToArray();
-                Assert.Contains(back.y > 0.5f ? Direction.Arriba : back.y < -0.5f ? Direction.Abajo : back.x < 0 ? Direction.Izquierda : Direction.Derecha, doors);
+                Vector3 step = (rooms[i].transform.position - rooms[i - 1].transform.position) / 20f;
+                Assert.Equal(1f, step.magnitude, 3);
+                Assert.Contains(Facing(step), rooms[i - 1].GetComponentsInChildren<Door>().Select(d => d.teletransportDirection));
+                Assert.Contains(Facing(step * -1f), rooms[i].GetComponentsInChildren<Door>().Select(d => d.teletransportDirection));
             }
         }
+    }
+
+    private static Direction Facing(Vector3 step)
+    {
+        return step.y > 0.5f ? Direction.Arriba : step.y < -0.5f ? Direction.Abajo : step.x < 0 ? Direction.Izquierda : Direction.Derecha;
     }
 }

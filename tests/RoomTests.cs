@@ -26,8 +26,10 @@ public class RoomTests
         Assert.Contains("open, enemies 2", play.Run("status"));
         Assert.All(room.instances, e => Assert.False(e.activeSelf));
         Play.Place(room, 0f, 3f);
-        play.Run("frames 40");
-        Assert.All(room.instances, e => Assert.True(e.activeSelf));
+        play.Run("frames 2");
+        room.instances[0].GetComponent<Enemy>().TakeDamage(100, false);
+        play.Run("frames 38");
+        Assert.All(room.instances, e => Assert.True(e.activeSelf && e.GetComponent<Enemy>().health == 20));
         Assert.True(room.transform.Find("WallsClose").gameObject.activeSelf);
 
         Direction exit = room.GetComponent<SalaBase>().puerta2;

@@ -7,10 +7,11 @@ namespace UnityEngine
         public float volume = 1f;
         public bool mute;
         public bool isPlaying;
-        public AudioClip lastOneShot;
 
         public void Play() => isPlaying = clip != null;
 
-        public void PlayOneShot(AudioClip shot, float volumeScale = 1f) => lastOneShot = shot;
+        public void PlayOneShot(AudioClip shot, float volumeScale = 1f)
+        {
+        }
     }
 }

@@ -23,7 +23,6 @@ namespace UnityEngine
         }
 
         public Transform transform => ownTransform;
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         internal bool IsTemplate => template || (transform.parent != null && transform.parent.gameObject.IsTemplate);

@@ -5,12 +5,11 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float angularVelocity;
-        public float mass = 1f;
         public RigidbodyConstraints2D constraints;
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
-            velocity += force * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime) / mass;
+            velocity += force * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
         }
     }
 }

@@ -4,7 +4,6 @@ namespace UnityEngine
     public enum RigidbodyConstraints2D
     {
         None = 0,
-        FreezeRotation = 4,
         FreezeAll = 7,
     }
 }

@@ -13,11 +13,7 @@ namespace UnityEngine
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent => parentTransform;
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
 
