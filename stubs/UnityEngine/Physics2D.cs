@@ -35,15 +35,14 @@ namespace UnityEngine
             return Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToList();
         }
 
-        private static bool HasBody(Collider2D c) => c.GetComponent<Rigidbody2D>() != null;
-
         private static bool Touch(Collider2D a, Collider2D b) => !ignored.Contains((a, b)) && a.Overlaps(b);
 
         /// <summary>One fixed step: move the bodies, then send Enter, Stay and Exit for the contacts.</summary>
         internal static void Step()
         {
             var colliders = Colliders();
-            var solids = colliders.Where(c => !c.isTrigger && !HasBody(c)).ToList();
+            var withBody = colliders.Where(c => c.GetComponent<Rigidbody2D>() != null).ToHashSet();
+            var solids = colliders.Where(c => !c.isTrigger && !withBody.Contains(c)).ToList();
             var current = new List<(Collider2D a, Collider2D b)>();
             foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
             {
@@ -66,7 +65,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if (a.gameObject != b.gameObject && (HasBody(a) || HasBody(b)) && Touch(a, b))
+                    if (a.gameObject != b.gameObject && (withBody.Contains(a) || withBody.Contains(b)) && Touch(a, b))
                     {
                         current.Add((a, b));
                     }
