@@ -50,7 +50,7 @@ public static class Dungeon
         generator.objetosPosibles[1].GetComponent<TriggerEvent>().itemSound = Build.Clip("Recoger", 0.5f);
     }
 
-    private static Vector2 Side(Direction door)
+    public static Vector2 Side(Direction door)
     {
         return door switch
         {

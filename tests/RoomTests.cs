@@ -33,7 +33,7 @@ public class RoomTests
         Assert.True(room.transform.Find("WallsClose").gameObject.activeSelf);
 
         Direction exit = room.GetComponent<SalaBase>().puerta2;
-        Vector2 side = exit == Direction.Arriba ? Vector2.up : exit == Direction.Abajo ? Vector2.down : exit == Direction.Izquierda ? Vector2.left : Vector2.right;
+        Vector2 side = Dungeon.Side(exit);
         Play.Place(room, side.x * 5f, side.y * 2f);
         Vector3 camera = Camera.main.transform.position;
         play.Run("hold " + new[] { "W", "S", "A", "D" }[(int)exit] + " 100");
