@@ -49,8 +49,8 @@ public class Bar : MonoBehaviour
         // Inicializa el diccionario con las barras
         resourceBars = new Dictionary<ResourcesEnum, ResourceBar>
         {
-            { ResourcesEnum.Mana, new ResourceBar { fill = manaBarFill.GetComponent<Image>(), targetFillAmount = 0f, currentFillAmount = 100f } },
-            { ResourcesEnum.Fire, new ResourceBar { fill = fireBarFill.GetComponent<Image>(), targetFillAmount = 0f, currentFillAmount = 100f } },
+            { ResourcesEnum.Mana, new ResourceBar { fill = manaBarFill.GetComponent<Image>(), targetFillAmount = 0f, currentFillAmount = 1f } },
+            { ResourcesEnum.Fire, new ResourceBar { fill = fireBarFill.GetComponent<Image>(), targetFillAmount = 0f, currentFillAmount = 1f } },
         };
     }
 

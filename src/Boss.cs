@@ -236,6 +236,11 @@ public class Boss : MonoBehaviour
         {
             rb.constraints = RigidbodyConstraints2D.FreezeAll;
         }
+        // Espera a que el Animator entre en Die antes de leer su duración
+        while (!animator.GetCurrentAnimatorStateInfo(0).IsName("Die"))
+        {
+            yield return null;
+        }
         yield return new WaitForSeconds(animator.GetCurrentAnimatorStateInfo(0).length);
 
         healthBarFill.gameObject.SetActive(false);

@@ -99,19 +99,22 @@ public class DungeonGenerator : MonoBehaviour
         GameObject salaAleatoria = null;
         Direction direccionSalida;
 
-        // Loops forever if every candidate exits into an occupied cell. Throws if no room in the
-        // list fits the entry side.
+        // Each candidate is tried once; if every one exits into an occupied cell, the last one
+        // tried is kept. Throws if no room in the list fits the entry side.
+        // Filtrar las salas que se conectan con la dirección de entrada
+        List<GameObject> candidatas = salas
+            .Where(
+                s =>
+                    s.GetComponent<SalaBase>().puerta == direccionEntrada
+                    || s.GetComponent<SalaBase>().puerta2 == direccionEntrada
+            )
+            .ToList();
         do
         {
-            // Filtrar las salas que se conectan con la dirección de entrada
-            salaAleatoria = salas
-                .Where(
-                    s =>
-                        s.GetComponent<SalaBase>().puerta == direccionEntrada
-                        || s.GetComponent<SalaBase>().puerta2 == direccionEntrada
-                )
+            salaAleatoria = candidatas
                 .OrderBy(s => Random.value) // Orden aleatorio
                 .FirstOrDefault();
+            candidatas.Remove(salaAleatoria);
 
             // Combinar las direcciones de entrada y salida de la sala seleccionada
             if (salaAleatoria.GetComponent<SalaBase>().puerta == direccionEntrada)
@@ -128,7 +131,7 @@ public class DungeonGenerator : MonoBehaviour
                 posicionActual + ObtenerVectorDireccion(direccionSalida) * espacioEntreSalas,
                 5f
             );
-        } while (collider != null);
+        } while (collider != null && candidatas.Count > 0);
 
         return (salaAleatoria, direccionSalida);
     }

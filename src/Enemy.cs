@@ -130,7 +130,11 @@ public class Enemy : MonoBehaviour
         {
             enemyRb.constraints = RigidbodyConstraints2D.FreezeAll;
         }
-        // Espera hasta que la animación de muerte termine
+        // Espera a que el Animator entre en Die y luego hasta que la animación de muerte termine
+        while (!animator.GetCurrentAnimatorStateInfo(0).IsName("Die"))
+        {
+            yield return null;
+        }
         yield return new WaitForSeconds(animator.GetCurrentAnimatorStateInfo(0).length);
         //aqui quitas el enemigo del array de enemigos de la sala
         gameObject.GetComponentInParent<RoomManager>().instances.Remove(gameObject);

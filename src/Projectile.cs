@@ -27,7 +27,7 @@ public class Projectile : MonoBehaviour
         // waits.
         GetComponent<SpriteRenderer>().enabled = false; 
         // Zero costs are skipped. A cost above the current amount destroys the shot before it ever
-        // moves.
+        // moves, and nothing is paid unless every cost can be.
         var resources = resourcesCost.Where(x => x.Value != 0);
         foreach (var resource in resources)
         {
@@ -36,6 +36,9 @@ public class Projectile : MonoBehaviour
                 Destroy(gameObject);
                 return;
             }
+        }
+        foreach (var resource in resources)
+        {
             Character.Instance.AddResource(resource.Key, -resource.Value);
         }
         Quaternion initialRotation = Quaternion.Euler(0, 0, angleOffset);

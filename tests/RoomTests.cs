@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class RoomTests
@@ -58,5 +60,22 @@ public class RoomTests
         Assert.Contains("hero in room: 1", status);
         Assert.Contains("camera: (0.00, -20.00, -10.00), canvas: (0.00, -20.00, -15.00)", status);
         Assert.InRange(Play.Hero.transform.position.y, -19f, -17.5f);
+    }
+
+    [Fact]
+    public void DungeonIsStillLaidWhenEveryExitOfTheFirstRoomIsTaken()
+    {
+        var play = new Play();
+        play.Run("click Jugar", "frames 55", "click Archer");
+        while (SceneManager.GetActiveScene().name != "Game")
+        {
+            play.Run("frames 1");
+        }
+        foreach (Vector2 cell in new[] { new Vector2(0f, -40f), new Vector2(-20f, -20f), new Vector2(20f, -20f) })
+        {
+            Build.Box(Build.Child(new GameObject("Taken"), "Cell", cell.x, cell.y), 1f, 1f, false);
+        }
+        Assert.True(Task.Run(() => play.Run("frames 1")).Wait(10000));
+        Assert.Equal(8, Play.Rooms.Length);
     }
 }
