@@ -63,7 +63,7 @@ public class RoomTests
     }
 
     [Fact]
-    public void DungeonIsStillLaidWhenEveryExitOfTheFirstRoomIsTaken()
+    public async Task DungeonIsStillLaidWhenEveryExitOfTheFirstRoomIsTaken()
     {
         var play = new Play();
         play.Run("click Jugar", "frames 55", "click Archer");
@@ -75,7 +75,8 @@ public class RoomTests
         {
             Build.Box(Build.Child(new GameObject("Taken"), "Cell", cell.x, cell.y), 1f, 1f, false);
         }
-        Assert.True(Task.Run(() => play.Run("frames 1")).Wait(10000));
+        Task start = Task.Run(() => play.Run("frames 1"));
+        Assert.Same(start, await Task.WhenAny(start, Task.Delay(10000)));
         Assert.Equal(8, Play.Rooms.Length);
     }
 }
