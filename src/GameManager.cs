@@ -104,9 +104,9 @@ public class GameManager : MonoBehaviour
                 playerMovement.enabled = false;
             }
         }
-        GameObject[] re = GameObject.FindGameObjectsWithTag("Enemy");
+        GameObject[] enemigosConTag = GameObject.FindGameObjectsWithTag("Enemy");
 
-        foreach (GameObject objeto in re)
+        foreach (GameObject objeto in enemigosConTag)
         {
             Boss scriptEnObjeto = objeto.GetComponent<Boss>();
             if (scriptEnObjeto != null)
