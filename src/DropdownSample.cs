@@ -14,8 +14,8 @@ public class DropdownSample : MonoBehaviour
     {
         // Only the placeholder dropdown is checked. A value of -1 there shows the error text.
         text.text = dropdownWithPlaceholder.value > -1
-            ? $"{"Selected values:"}\n{dropdownWithoutPlaceholder.value}" +
+            ? $"Selected values:\n{dropdownWithoutPlaceholder.value}" +
             $" - {dropdownWithPlaceholder.value}"
-            : $"{"Error: Please make a selection"}";
+            : "Error: Please make a selection";
     }
 }
